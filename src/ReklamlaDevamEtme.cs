@@ -33,7 +33,8 @@ public menu_gecisler mg;
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
 		double amount = args.Amount;
-		mg.videoIzlendi = true;
+		// The video is shared with the shop; only one shown from the continue screen revives.
+		if (mg.VIDEOEKRAN.activeSelf) { mg.videoIzlendi = true; }
 	}
 	public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
 	{

@@ -53,8 +53,9 @@ public class ReklamlaSatinAlma : MonoBehaviour {
     {
         double amount = args.Amount;
 
-        // This flag is the only effect of the reward; the amount is not used to decide it.
-        asec.videoylaSatinAlindi = true;
+        // The video is shared with the continue screen; only one shown in the shop counts for
+        // the car. The amount is not used.
+        if (asec.mg.MAGAZA.activeSelf) { asec.videoylaSatinAlindi = true; }
     }
 
     /// <summary>

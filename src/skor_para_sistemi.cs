@@ -29,6 +29,7 @@ public class skor_para_sistemi : MonoBehaviour {
 		sonpara = PlayerPrefs.GetInt("sonparayazi");
 		yuksekSkor = PlayerPrefs.GetInt("highSkorKey");
 		parayazi.text = "" + sonpara;
+		yuksekskoryazi.text = "" + yuksekSkor;
 		arabaparatext.text = ""+arabapara;
 		sonskor.text = "" + (int)skor;turyazi.text = ""+  ekstratur;nosParatext.text =""+ yolAltinArtisi;
 		// Distance is shown from z = 20 on, since each run starts at that z.

@@ -55,6 +55,10 @@ public class trafik_sistemi : MonoBehaviour {
         {
             Invoke("azalt", 0);
         }
+        if (Accelerator.hizlan == true && arabahiz <= maxhiz)
+        {
+            Invoke("artır", 0);
+        }
         derece = araba.transform.eulerAngles.z;
         float x = araba.transform.position.z + arabahiz * Time.deltaTime;
 
