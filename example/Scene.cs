@@ -26,8 +26,8 @@ public abstract class Scene
     // Runs frames for the given seconds.
     public void Wait(float seconds)
     {
-        int frames = (int)Math.Round(seconds * Application.targetFrameRate);
-        for (int i = 0; i < frames; i++) Engine.Frame(1f / Application.targetFrameRate);
+        double end = Engine.realTime + seconds;
+        while (Engine.realTime + 0.5 / Application.targetFrameRate < end) Engine.Frame(1f / Application.targetFrameRate);
     }
 
     protected static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
