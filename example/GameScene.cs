@@ -13,7 +13,7 @@ using VacuumShaders.CurvedWorld;
 public class GameScene : Scene
 {
     // The road's radius: cars ride its inside at this distance from the axis.
-    public const float Radius = 1.7f;
+    public const float Radius = 2.2f;
     static readonly Vector3 Body = new Vector3(0, -Radius, 0);
 
     public GameObject player, canvas;
@@ -327,7 +327,11 @@ public class GameScene : Scene
     {
         switch (w[0])
         {
-            case "click" when w.Length == 2: return Click(w[1]);
+            case "click" when w.Length == 2:
+                // The press lands during a frame; the screen shows that frame's result.
+                string refused = Click(w[1]);
+                if (refused == null) Engine.Frame(1f / Application.targetFrameRate);
+                return refused;
             case "hold" when w.Length == 3: return Hold(w[1], Number(w[2]));
             case "tilt" when w.Length == 2: Input.acceleration = new Vector3(Number(w[1]), 0, 0); return null;
             case "net" when w.Length == 2 && (w[1] == "on" || w[1] == "off"):

@@ -105,8 +105,8 @@ public class GameJobTests : SceneTest
         s.Hold("right", 0.125f);
         ClearTraffic();
         s.Wait(4);
-        CarAt(3, Angle - 17.5f);
-        CarAt(7, Angle - 17.5f);
+        CarAt(3, Angle - 15);
+        CarAt(7, Angle - 15);
         s.Wait(0.25f);
         Assert.Equal(10, s.sps.ekstramakas);
         Assert.Equal(0.35f, s.car.nosDeger, 3);
@@ -124,16 +124,16 @@ public class GameJobTests : SceneTest
     [Fact]
     public void AWholeTurnAtHighSpeedFillsNosAndScoresTwoSecondsLater()
     {
-        Play();
+        Play("1 2");
         ClearTraffic();
-        s.Wait(4);
+        s.Wait(4.5f);
         Assert.True(s.car.yuksekhizacik);
         s.Hold("right", 2.4f);
         Assert.Equal(1, s.car.nosDeger);
-        Assert.Equal("+250", s.tur.tekstsag.text);
+        Assert.Equal("+275", s.tur.tekstsag.text);
         Assert.Equal(0, s.sps.ekstratur);
         s.Wait(2);
-        Assert.Equal(250, s.sps.ekstratur);
+        Assert.Equal(275, s.sps.ekstratur);
     }
 
     [Fact]
