@@ -104,7 +104,7 @@ public class GameScene : Scene
         tak.player = player.transform;
         tak.arkaPartical = Obj("arkaPartical").transform;
         var silici = Obj("araba_sil", kamera.transform);
-        silici.transform.localPosition = new Vector3(0, 0, -3);
+        silici.transform.localPosition = new Vector3(0, 0, -10);
         silici.layer = 8;
         Box(silici, Vector3.zero, new Vector3(10, 10, 1));
         var sil = silici.AddComponent<araba_sil>();

@@ -44,7 +44,7 @@ public class GameJobTests : SceneTest
         var traffic = Engine.FindAll<trafik_sistemi>().Where(t => t.gameObject.activeInHierarchy).ToList();
         Assert.NotEmpty(traffic);
         // araba_sil, behind the camera, has removed the cars passed.
-        Assert.DoesNotContain(traffic, t => t.transform.position.z < s.mg.kamera.transform.position.z - 4);
+        Assert.DoesNotContain(traffic, t => t.transform.position.z < s.mg.kamera.transform.position.z - 11);
     }
 
     [Fact]

@@ -30,9 +30,8 @@ namespace GoogleMobileAds.Api
     {
         // The banner the screen shows, once loaded.
         public static BannerView shown;
-        public readonly string adUnitId;
         public readonly AdPosition position;
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; this.position = position; }
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.position = position; }
         public void LoadAd(AdRequest request) => shown = this;
     }
 
@@ -40,7 +39,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type;
         public double Amount;
     }
 
@@ -58,7 +56,7 @@ namespace GoogleMobileAds.Api
         {
             if (!IsLoaded()) return;
             requested = false;
-            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward { Amount = 1 });
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

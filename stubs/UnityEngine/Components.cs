@@ -27,7 +27,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform;
-        public float distance;
     }
 
     public static class Physics
@@ -45,7 +44,7 @@ namespace UnityEngine
                 if (!Slab(origin.x, direction.x, lo.x, hi.x, ref near, ref far) || !Slab(origin.y, direction.y, lo.y, hi.y, ref near, ref far)
                     || !Slab(origin.z, direction.z, lo.z, hi.z, ref near, ref far)) continue;
                 best = near;
-                hitInfo = new RaycastHit { transform = b.transform, distance = near };
+                hitInfo = new RaycastHit { transform = b.transform };
             }
             return hitInfo.transform != null;
         }
