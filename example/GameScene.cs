@@ -343,14 +343,17 @@ public class GameScene : Scene
         return base.Command(w);
     }
 
+    // The panels on screen, in the order they stack.
+    public string[] Panels() => Enumerable.Range(0, canvas.transform.childCount).Select(canvas.transform.GetChild)
+        .Where(p => p.gameObject.activeSelf).Select(p => p.gameObject.name).ToArray();
+
     static bool IsIn(Transform t, Transform root) => t.parent != null && (t.parent == root || IsIn(t.parent, root));
 
     public override string Print()
     {
         var s = new StringBuilder();
         s.AppendLine($"time {Time.time:0.00} s");
-        s.AppendLine("panels: " + string.Join(" ", Enumerable.Range(0, canvas.transform.childCount)
-            .Select(canvas.transform.GetChild).Where(p => p.gameObject.activeSelf).Select(p => p.gameObject.name)));
+        s.AppendLine("panels: " + string.Join(" ", Panels()));
         s.AppendLine("buttons: " + string.Join(" ", buttons.Where(b => b.Value.go.activeInHierarchy).Select(b => b.Key)));
         s.AppendLine("texts: " + string.Join(" ", Engine.FindAll<Text>().Where(t => t.gameObject.activeInHierarchy && t.text != "")
             .Select(t => t.gameObject.name + "=" + t.text)));

@@ -43,8 +43,7 @@ public abstract class SceneTest : IDisposable
     protected int Saved(string key) =>
         File.ReadLines(prefs).Where(l => l.StartsWith(key + "\t")).Select(l => int.Parse(l.Split('\t')[1])).LastOrDefault();
 
-    protected string[] Panels => Enumerable.Range(0, s.canvas.transform.childCount).Select(s.canvas.transform.GetChild)
-        .Where(p => p.gameObject.activeSelf).Select(p => p.gameObject.name).ToArray();
+    protected string[] Panels => s.Panels();
 
     protected float Z => s.player.transform.position.z;
     protected float Angle => s.player.transform.eulerAngles.z;
