@@ -111,8 +111,10 @@ public class GameScene : Scene
 
         var silmeGo = Obj("silme");
         silmeGo.transform.position = new Vector3(0, 0, 20);
-        silmeGo.layer = 8;
-        Box(silmeGo, Vector3.zero, new Vector3(10, 10, 4));
+        // It spans the whole course, on a layer that does not touch the cars' triggers and sensors.
+        silmeGo.layer = 10;
+        Physics.IgnoreLayerCollision(10, 9);
+        Box(silmeGo, Vector3.zero, new Vector3(10, 10, 1e6f));
         var silme = silmeGo.AddComponent<silme>();
 
         var yolSistemi = Obj("YolSistemi");
@@ -391,10 +393,11 @@ public class GameScene : Scene
         var arka = Part("arka", root, new Vector3(0, 0, -1), new Vector3(0.4f, 0.4f, 0.6f));
         var yav = on.AddComponent<yavaslama>();
         var hiz = arka.AddComponent<hizlanma>();
-        // yavaslama turns the car toward -z for the right lane and +z for the left one.
-        var right = Part("RightSensor", root, Vector3.zero, new Vector3(0.4f, 0.4f, 2.6f));
+        // yavaslama turns the car toward -z for the right lane and +z for the left one. The sensors
+        // are shorter than the 2.6 at which `on` meets a car's `arka`, so they are free then.
+        var right = Part("RightSensor", root, Vector3.zero, new Vector3(0.4f, 0.4f, 2f));
         right.transform.localRotation = Quaternion.Euler(0, 0, -45);
-        var left = Part("LeftSensor", root, Vector3.zero, new Vector3(0.4f, 0.4f, 2.6f));
+        var left = Part("LeftSensor", root, Vector3.zero, new Vector3(0.4f, 0.4f, 2f));
         left.transform.localRotation = Quaternion.Euler(0, 0, 45);
         ts.Accelerator = hiz; ts.Decelerator = yav;
         hiz.TrafficSystem = ts;

@@ -59,7 +59,7 @@ public class trafik_sistemi : MonoBehaviour {
         {
             Invoke("artır", 0);
         }
-        derece = araba.transform.eulerAngles.z;
+        derece = ilkderece + Mathf.DeltaAngle(ilkderece, araba.transform.eulerAngles.z);
         float x = araba.transform.position.z + arabahiz * Time.deltaTime;
 
         araba.transform.position = new Vector3(araba.transform.position.x, araba.transform.position.y, x);

@@ -168,6 +168,16 @@ public class GameJobTests : SceneTest
         s.Wait(2.5f);
         Assert.True(middle.Accelerator.hizlan);
         Assert.Equal(middle.maxhiz, middle.arabahiz, 1);
+        // behind reached middle with both lanes beside it free, and its coin flip picks a lane change.
+        Assert.Equal(2, behind.Decelerator.sayi);
+        Assert.True(behind.Decelerator.sagagec || behind.Decelerator.solagec);
+        // A lane change stops 45 degrees on, also across 0.
+        var left = CarAt(30, -1);
+        var right = CarAt(40, 44);
+        left.Decelerator.solagec = right.Decelerator.sagagec = true;
+        s.Wait(2.5f);
+        Assert.Equal(44, left.transform.eulerAngles.z, 0.5);
+        Assert.Equal(359, right.transform.eulerAngles.z, 0.5);
     }
 
     [Fact]
@@ -221,9 +231,10 @@ public class GameJobTests : SceneTest
         s.Hold("right", 0.125f);
         s.Command(new[] { "net", "off" });
         s.Wait(3);
-        Crash();
+        var hit = Crash();
         Assert.DoesNotContain("VIDEOEKRAN", Panels);
         s.Wait(2);
+        Assert.False((bool)hit);
         int best = Saved("highSkorKey"), money = Saved("sonparayazi");
         Click("retry");
         Assert.Equal(new[] { "OYUN" }, Panels);

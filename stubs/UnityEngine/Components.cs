@@ -31,6 +31,15 @@ namespace UnityEngine
 
     public static class Physics
     {
+        internal static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+        // The layer collision matrix of the physics settings: boxes on these two layers never touch.
+        public static void IgnoreLayerCollision(int layer1, int layer2)
+        {
+            ignored.Add((layer1, layer2));
+            ignored.Add((layer2, layer1));
+        }
+
         // The nearest box on a layer in the mask along the ray, skipping boxes that hold the origin.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
