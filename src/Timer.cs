@@ -11,11 +11,12 @@ public class Timer : MonoBehaviour {
     
 
     /// <summary>
-    /// Scheduling repeats on every enable. With Loop, calls come at RunEvery, 2 × RunEvery and so
-    /// on, e.g. 5, 10, 15 s. RunOnAwake adds one call with no delay.
+    /// Each enable cancels the earlier schedule and starts anew. With Loop, calls come at RunEvery,
+    /// 2 × RunEvery and so on, e.g. 5, 10, 15 s. RunOnAwake adds one call with no delay.
     /// </summary>
     void OnEnable()
     {
+        CancelInvoke("Execute");
         if (RunOnAwake)
             Invoke("Execute", 0f);
 

@@ -274,7 +274,6 @@ void OnApplicationPause(bool pauseStatus)
 			asec.arabaPara.SetActive(true);
 			}
 		}
-	}
 		// Shows videos watched and needed, e.g. "x1/x3".
 		asec.videoSayisiText.text = "x"+asec.OankiKarakterinIzlenenVideoSayisi+"/"+"x"+asec.izlenmesiGerekenVideoSayisi[sayac_araba-1];
 		sps.arabapara = asec.ArabalarSatinAlmaParalar[sayac_araba-1];if (butonSes.enabled){butonSes.Play();}
@@ -287,7 +286,7 @@ void OnApplicationPause(bool pauseStatus)
 		ArabalarOzelliklerGosterge[sayac_araba-1].SetActive(true);
 		this.sag.SetActive(true);
 		this.sol.SetActive(false);
-	}
+	}}
 	public void quit_btn(){ if (SplashScreen.isFinished == true){if (butonSes.enabled){ butonSes.Play(); } LIDERTABLOSU.SetActive(true); }}
 	//magaza
 	public void store_quit_btn(){	if (butonSes.enabled){butonSes.Play();}MAGAZA.SetActive(false); magazaArabalarStand.SetActive(false);
