@@ -60,9 +60,9 @@ public class trafik_sistemi : MonoBehaviour {
             Invoke("artır", 0);
         }
         derece = ilkderece + Mathf.DeltaAngle(ilkderece, araba.transform.eulerAngles.z);
-        float x = araba.transform.position.z + arabahiz * Time.deltaTime;
+        float z = araba.transform.position.z + arabahiz * Time.deltaTime;
 
-        araba.transform.position = new Vector3(araba.transform.position.x, araba.transform.position.y, x);
+        araba.transform.position = new Vector3(araba.transform.position.x, araba.transform.position.y, z);
 
         // Clamped after the move, so one frame may use a speed just outside the range.
         if (arabahiz > maxhiz)
