@@ -68,10 +68,7 @@ public class ReklamlaSatinAlma : MonoBehaviour {
 
     private AdRequest CreateNewRequest()
     {
-        AdRequest request = new AdRequest.Builder()
-            .Build();
-
-        return request;
+        return new AdRequest.Builder().Build();
     }
 
 }
